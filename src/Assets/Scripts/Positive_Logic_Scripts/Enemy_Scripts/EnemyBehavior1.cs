@@ -1,0 +1,417 @@
+using UnityEngine;
+
+public class EnemyBehavior1 : MonoBehaviour {
+    //basic navmesh booleans and objects
+    NavMeshAgent NM;
+    GameObject target;
+    GameObject Char;
+    public GameObject bloodEffect;
+    //BASIC VARIABLES
+    public float maxHP = 3;
+    public float attackDamage = 1;
+    public float randomRadius = 20;
+    public float moveDelay = 1;
+    //BOOLS
+    bool canAttack = true;
+    //timers
+    float animTimer;
+    float idleTimer;
+    float stunTimer;
+    float attackTimer;
+    float attackCooldownTimer;
+
+    public float attackedStunDuration = .2f;
+    public float attackSpeed = 2.5f;
+    public float attackDuration = .75f;
+    bool chase;
+    bool stunned;
+    bool reachDest;
+    bool isPaused;
+    bool attacking;
+
+
+    //mob
+    //mob type
+    public bool isFire;
+    public bool isWater;
+    public bool isEarth;
+    public bool isIdle;
+
+    //ENEMY ANIMATIONS ARRAYS
+	public Texture[] frontWalkAnim;
+	public Texture[] leftWalk;
+	public Texture[] rightWalk;
+	public Texture[] backWalk;
+
+	public Texture[] attackFront;
+	public Texture[] attackBack;
+	public Texture[] attackLeft;
+	public Texture[] attackRight;
+
+    public Texture[] HUD;
+
+    //animation variables
+    public float HP = 3;
+    public float walkAnimationSpeed = .25f;
+    Vector3 targetPos;
+    Vector3 movedirection;
+    Vector3 attackDirection;
+    int animFrame;
+
+   
+    Vector2 belowEnemy;
+    float h;
+    float w;
+
+    RaycastHit hit;
+
+    void Awake () {
+		//VARIABLE shortcuts
+        target = GameObject.FindGameObjectWithTag("Player");
+        Char = gameObject.transform.GetChild(0).gameObject;
+        NM = gameObject.GetComponent<NavMeshAgent>();
+        //setting idle or wander
+        if (isIdle)
+        {
+            targetPos = transform.position;
+        }
+        else
+        {
+            targetPos = RandomPos();
+        }
+
+        //RESETTING
+        chase = false;
+
+        h = Screen.height;
+        w = Screen.width;
+
+        HP = maxHP;
+	}
+
+    Vector3 RandomPos()
+    {
+        Vector3 newRandom = transform.position + Random.insideUnitSphere * randomRadius;
+        newRandom.y = 0;
+        return newRandom;
+    }
+	
+
+	void Update () {
+        //makes it not rotate
+	    Char.transform.rotation = Quaternion.LookRotation(Vector3.down);
+
+        if (!isPaused)
+        {
+            if (!isIdle)
+            {
+                Wander();
+            }
+            Animations();
+            Mechanics();
+            //mele
+            if (attacking && canAttack)
+            {
+                attackDirection.Normalize();
+                if (attackDirection.z > 0 && attackDirection.x > -0.75f && attackDirection.x < 0.75f)
+                {
+                    melleeAttack(attackBack);
+                }
+                else if (attackDirection.z < 0 && attackDirection.x > -0.75f && attackDirection.x < 0.75f)
+                {
+                    melleeAttack(attackFront);
+
+                }
+                else if (attackDirection.x < 0 && attackDirection.z > -0.75f && attackDirection.z < 0.75f)
+                {
+                    melleeAttack(attackLeft);
+
+                }
+                else if (attackDirection.x > 0 && attackDirection.z > -0.75f && attackDirection.z < 0.75f)
+                {
+                    melleeAttack(attackRight);
+                }
+            }
+
+            if (movedirection != Vector3.zero)
+            {
+                attackDirection = movedirection * 10;
+                attackDirection.Normalize();
+            }
+        }        
+        
+	}
+
+    void melleeAttack(Texture[] toAnim)
+    {
+        Animate(attackDuration / (toAnim.Length-1), toAnim);
+        attackTimer += Time.deltaTime;
+        if (attackTimer >= attackDuration)
+        {
+            attacking = false;
+            attackTimer = 0;
+            GameObject.FindGameObjectWithTag("Player").SendMessage("Damage", attackDamage, SendMessageOptions.DontRequireReceiver);
+            Animate(0, toAnim);
+
+        }
+    }
+
+    void Animations()
+    {
+
+        movedirection = NM.velocity;
+        movedirection.Normalize();
+        if (movedirection.z < 0 && movedirection.x > -0.75f && movedirection.x < 0.75f)
+        {
+            Animate(walkAnimationSpeed, frontWalkAnim);
+        }
+        else if(movedirection.z > 0 && movedirection.x > -0.75f && movedirection.x < 0.75f)
+        {
+            Animate(walkAnimationSpeed, backWalk);
+        }
+        else if (movedirection.x < 0 && movedirection.z > -0.75f && movedirection.z < 0.75f)
+        {
+            Animate(walkAnimationSpeed, leftWalk);
+        }
+        else if (movedirection.x > 0 && movedirection.z > -0.75f && movedirection.z < 0.75f)
+        {
+            Animate(walkAnimationSpeed, rightWalk);
+        }
+    }
+
+    void OnGUI()
+    {
+        if (chase)
+        {
+            belowEnemy = Camera.main.WorldToScreenPoint(transform.position);
+            GUI.DrawTexture(new Rect(belowEnemy.x - w / 30 / 2, h - belowEnemy.y + 45f, HP * (w/30/maxHP), 5), HUD[0]);
+        }
+    }
+
+    void Animate(float Delay, Texture[] ToAnim) // animation function
+    {
+        animTimer += Time.deltaTime;
+        if (animTimer >= Delay)
+        {
+            animTimer = 0;
+            if (animFrame < ToAnim.Length - 1)
+            {
+                animFrame++;
+            }
+            else
+            {
+                animFrame = 0;
+            }
+
+            Char.renderer.material.mainTexture = ToAnim[animFrame];
+        }
+    }
+
+    void Mechanics()
+    {
+        if (Vector3.Distance(NM.destination, targetPos) > .1f)
+        {
+            NM.SetDestination(targetPos);
+        }
+
+        if (stunned)
+        {
+            NM.updatePosition = false;
+            if(stunTimer < attackedStunDuration)
+            {
+                stunTimer += Time.deltaTime;
+            }
+            else
+            {
+                stunned = false;
+                stunTimer = 0;
+                NM.updatePosition = true;
+            }
+        }
+
+        if (!canAttack)
+        {
+            attackCooldownTimer += Time.deltaTime;
+            if (attackCooldownTimer >= attackSpeed)
+            {
+                canAttack = true;
+                attackCooldownTimer = 0;
+            }
+        }
+
+        if (HP <= 0)
+        {
+            Destroy(gameObject);
+        }
+
+       
+    }
+
+    void Wander() // makes a random target besides the players origianl position
+    {
+        //move elsewhere
+        if (NM.remainingDistance <= 1.5f)
+        {
+            reachDest = true;
+            NM.updatePosition = false;
+            NM.updateRotation = false;
+            
+        }
+        if (reachDest)
+        {
+            if (idleTimer >= moveDelay)
+            {
+                targetPos = RandomPos();
+                idleTimer = 0;
+                reachDest = false;
+                NM.updatePosition = true;
+                NM.updateRotation = true;
+            }
+            else
+            {
+                idleTimer += Time.deltaTime;
+            }
+
+        }
+    }
+
+
+    void OnTriggerEnter(Collider col)
+    {
+        if (col.gameObject.tag == "Player" && !attacking && canAttack)
+        {
+            attacking = true;
+            canAttack = false;
+        }
+    }
+
+    void OnTriggerStay(Collider col)
+    {
+        if (col.gameObject.tag == "Player" && !attacking && canAttack) // attacking player
+        {
+            attacking = true;
+            canAttack = false;
+        }
+
+        if (col.gameObject.tag == "Detector") // chasing player
+        {
+            targetPos = target.transform.position;
+        }
+    }
+
+    void OnTriggerExit(Collider col)
+    {
+        if (col.gameObject.tag == "Player")
+        {
+
+        }
+        if (col.gameObject.tag == "Detector")
+        {
+            chase = false;
+            targetPos = RandomPos();
+        }
+    }
+
+    void Damage(float damage) //just normal damage
+    {
+
+        stunned = true;
+
+
+
+        HP -= damage;
+
+        GameObject blood = (GameObject)Instantiate(bloodEffect, transform.position, Quaternion.LookRotation(Vector3.up));
+        Destroy(blood, .4f);
+
+        Debug.Log("Enemy Damaged");
+
+    }
+
+    void FireDamage(float damage)//damage for fire weakness
+    {
+        stunned = true;
+
+        //damage based on element
+        if (isWater)
+        {
+            HP -= damage / 1.5f;
+        }
+        if (isFire)
+        {
+            HP -= damage;
+        }
+        if (isEarth)
+        {
+            HP -= damage * 1.5f;
+        }
+
+
+        GameObject blood = (GameObject)Instantiate(bloodEffect, transform.position, Quaternion.LookRotation(Vector3.up));
+        Destroy(blood, .4f);
+
+        Debug.Log("Enemy Fire Damaged");
+    }
+
+    void WaterDamage(float damage) //used for water weakness
+    {
+
+        stunned = true;
+        if (isWater)
+        {
+            HP -= damage;
+        }
+        if (isFire)
+        {
+            HP -= damage / 1.5f;
+        }
+        if (isEarth)
+        {
+            HP -= damage * 1.5f;
+        }
+
+
+        GameObject blood = (GameObject)Instantiate(bloodEffect, transform.position, Quaternion.LookRotation(Vector3.up));
+        Destroy(blood, .4f);
+
+        Debug.Log("Enemy Water Damaged");
+    }
+
+    void EarthDamage(float damage) //used for earth weakness
+    {
+
+        stunned = true;
+        if (isWater)
+        {
+            HP -= damage * 1.5f;
+        }
+        if (isFire)
+        {
+            HP -= damage / 1.5f;
+        }
+        if (isEarth)
+        {
+            HP -= damage;
+        }
+
+        GameObject blood = (GameObject)Instantiate(bloodEffect, transform.position, Quaternion.LookRotation(Vector3.up));
+        Destroy(blood, .4f);
+
+        Debug.Log("Enemy Earth Damaged");
+    }
+    public void Resume() //called by main camera to enter attack mode
+    {
+        isPaused = false;
+        NM.updatePosition = true;
+    }
+
+    public void Pause() // called by main camera to stop attack mode
+    {
+        isPaused = true;
+        NM.updatePosition = false;
+    }
+
+
+
+
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class RiverWave : MonoBehaviour {
+
+	private float yPos;
+	private float RiverY = 38.96383f;
+	private float RiverToY = 38.96383f;
+	private float RiverSpeed = 5f;
+	private float RiverTime = 5.15f;
+
+
+	// Use this for initialization
+	void Start () {
+	
+		yPos = transform.position.y;
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+			RiverY = Mathf.SmoothDamp (RiverY, RiverToY, ref RiverSpeed, RiverTime);
+
+		if (RiverY >= 38.9) 
+		{
+			RiverToY = 37f;
+		}
+		else if (RiverY <= 36.5f)
+		{
+			RiverToY = 38.9f;
+		}
+
+		yPos += RiverY;
+
+		Debug.Log (RiverToY);
+	}
+}
