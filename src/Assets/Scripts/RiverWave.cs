@@ -30,7 +30,8 @@ public class RiverWave : MonoBehaviour {
 			RiverToY = 38.9f;
 		}
 
-		yPos += RiverY;
+		yPos = RiverY;
+		transform.position = new Vector3 (transform.position.x, yPos, transform.position.z);
 
 		Debug.Log (RiverToY);
 	}

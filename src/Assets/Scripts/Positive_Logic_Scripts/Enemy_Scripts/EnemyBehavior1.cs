@@ -296,6 +296,7 @@ public class EnemyBehavior1 : MonoBehaviour {
         if (col.gameObject.tag == "Detector") // chasing player
         {
             targetPos = target.transform.position;
+            chase = true;
         }
     }
 
