@@ -81,20 +81,12 @@ public static class Level
 		EnemyBehavior1 melee = Enemy("Enemy1", 3, 2).AddComponent<EnemyBehavior1>();
 		melee.isFire = true;
 		melee.bloodEffect = blood;
-		melee.frontWalkAnim = Frames("e1Front"); melee.backWalk = Frames("e1Back");
-		melee.leftWalk = Frames("e1Left"); melee.rightWalk = Frames("e1Right");
-		melee.attackFront = Frames("e1AttackFront"); melee.attackBack = Frames("e1AttackBack");
-		melee.attackLeft = Frames("e1AttackLeft"); melee.attackRight = Frames("e1AttackRight");
-		melee.HUD = new Texture[] { Art("enemyHP") };
+		Animations(melee, "e1");
 		EnemyBehavor2 ranged = Enemy("Enemy2", -3, 2).AddComponent<EnemyBehavor2>();
 		ranged.isEarth = true;
 		ranged.bloodEffect = blood;
 		ranged.bullet = enemyBullet;
-		ranged.frontWalkAnim = Frames("e2Front"); ranged.backWalk = Frames("e2Back");
-		ranged.leftWalk = Frames("e2Left"); ranged.rightWalk = Frames("e2Right");
-		ranged.attackFront = Frames("e2AttackFront"); ranged.attackBack = Frames("e2AttackBack");
-		ranged.attackLeft = Frames("e2AttackLeft"); ranged.attackRight = Frames("e2AttackRight");
-		ranged.HUD = new Texture[] { Art("enemyHP") };
+		Animations(ranged, "e2");
 
 		// Pickups
 		Box(Make("Fire", -4.5f, 0.3f, -2), 0.6f, false).AddComponent<ElementScript>().isFire = true;
@@ -150,6 +142,14 @@ public static class Level
 		Inventory inventory = cam.AddComponent<Inventory>();
 		inventory.inventoryItems = new Texture[] { Art("item0"), Art("item1"), Art("item2"), Art("item3"), Art("item4") };
 		inventory.frame = Art("frame");
+	}
+
+	// The two enemy scripts name their animations alike: each gets its own placeholder frames
+	static void Animations(MonoBehaviour enemy, string prefix)
+	{
+		foreach (string field in new[] { "frontWalkAnim", "backWalk", "leftWalk", "rightWalk", "attackFront", "attackBack", "attackLeft", "attackRight" })
+			enemy.GetType().GetField(field).SetValue(enemy, Frames(prefix + field));
+		enemy.GetType().GetField("HUD").SetValue(enemy, new Texture[] { Art("enemyHP") });
 	}
 
 	static GameObject Enemy(string name, float x, float z)

@@ -19,7 +19,7 @@ namespace UnityEngine
 		public static void LoadLevel(int index)
 		{
 			Console.WriteLine("Load level " + index);
-			foreach (GameObject go in scene) Remove(go);
+			foreach (GameObject go in scene.ToArray()) Remove(go);
 			scene.Clear();
 			destroys.Clear();
 			Physics.Clear();
