@@ -108,7 +108,6 @@ namespace UnityEngine
 		}
 
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 
 		// Calls the method of that name on every script of this object
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
