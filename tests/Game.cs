@@ -26,6 +26,18 @@ static class Game
 
 	public static GUI.Drawn Drawn(string content) { return GUI.drawn.FirstOrDefault(d => d.content == content); }
 
+	// Runs the frames and tells for each whether the sprite shows an attack (a) or a walk (w) frame
+	public static string Sprites(string name, int frames)
+	{
+		string kinds = "";
+		for (int i = 0; i < frames; i++)
+		{
+			Engine.Run(1);
+			kinds += (Find(name).renderer.material.mainTexture?.name ?? "").Contains("attack") ? "a" : "w";
+		}
+		return kinds;
+	}
+
 	public static void Hold(KeyCode key, int frames)
 	{
 		Engine.Press(key);

@@ -92,7 +92,8 @@ public class JobTests
 	public void BowShootsABulletWithThePlayersElement()
 	{
 		Game.Play();
-		Game.Click("Water");
+		Game.Click("Fire");
+		Game.Click("Water");	// the last element picked is the one the arrows carry
 		Engine.Run(40);
 		Game.Hold(KeyCode.Tab, 1);
 		Game.Click("Enemy2");
@@ -135,11 +136,19 @@ public class JobTests
 		Assert.True(Vector3.Distance(enemy.transform.position, Vector3.zero) < 2);
 		Vector3 s = Camera.main.WorldToScreenPoint(enemy.transform.position);
 		Assert.Contains(GUI.drawn, d => d.content == "enemyHP" && d.rect.x == s.x - 32);
-		Engine.Run(240);
+		// The blow lands at the swing's end, 0.75 s after touching, then again 2.5 s after the first
+		Engine.Run(45);
 		Assert.Equal(95, CharBehavior.hp);
+		Engine.Run(155);
+		Assert.Equal(90, CharBehavior.hp);
 		enemy.GetComponent<EnemyBehavior1>().HP = 0;
 		Engine.Run(1);
 		Assert.Null(Game.Find("Enemy1"));
+		// An idle one walks on at the player while it swings: only the swing's frames show
+		Game.Load();
+		Game.Find("Enemy1").GetComponent<EnemyBehavior1>().isIdle = true;
+		Game.Button("Play");
+		Assert.DoesNotMatch("a+w+a", Game.Sprites("Enemy1Sprite", 60));
 	}
 
 	[Fact]
@@ -151,8 +160,13 @@ public class JobTests
 		Game.Hold(KeyCode.W, 20);
 		Game.Hold(KeyCode.A, 40);
 		Assert.Equal(100, CharBehavior.hp);
-		Engine.Run(90);
+		Assert.DoesNotMatch("a+w+a", Game.Sprites("Enemy2Sprite", 90));
 		Assert.Equal(95, CharBehavior.hp);
+		// The next shot waits the 2.5 s cooldown and the 0.75 s swing
+		Engine.Run(100);
+		Assert.Equal(95, CharBehavior.hp);
+		Engine.Run(50);
+		Assert.Equal(90, CharBehavior.hp);
 	}
 
 	[Fact]
@@ -229,7 +243,10 @@ public class JobTests
 	{
 		Game.Load();
 		Assert.NotEqual(38.96383f, Game.Find("River").transform.position.y);
-		Engine.Run(1800);
-		Assert.InRange(Game.Find("River").transform.position.y, 36.5f, 38.9f);
+		// Down to 37, back up to 38.9, then down again
+		Engine.Run(1500);
+		Assert.InRange(Game.Find("River").transform.position.y, 38.5f, 38.9f);
+		Engine.Run(600);
+		Assert.InRange(Game.Find("River").transform.position.y, 36.5f, 37.5f);
 	}
 }

@@ -295,6 +295,7 @@ public class Player : MonoBehaviour {
 		
 	public void setIsFire() {												//function to give player fire element
 		isFire = true;														//change double check bool for only having that element
+		isWater = isEarth = false;
 		Destroy(gameObject.transform.GetChild(3).gameObject);
 		GameObject fireEffect = Instantiate(fire, transform.position, Quaternion.identity) as GameObject;
 		fireEffect.transform.parent = gameObject.transform;
@@ -302,6 +303,7 @@ public class Player : MonoBehaviour {
 
 	public void setIsWater() {												//function to give player water element
 		isWater = true;														//change double check bool for only having that element
+		isFire = isEarth = false;
 		Destroy(gameObject.transform.GetChild(3).gameObject);
 		GameObject waterEffect = Instantiate(water, transform.position, Quaternion.identity) as GameObject;
 		waterEffect.transform.parent = gameObject.transform;
@@ -309,6 +311,7 @@ public class Player : MonoBehaviour {
 
 	public void setIsEarth() {												//function to give player earth element
 		isEarth = true;														//change double check bool for only having that element
+		isFire = isWater = false;
 		Destroy(gameObject.transform.GetChild(3).gameObject);
 		GameObject earthEffect = Instantiate(earth, transform.position, Quaternion.identity) as GameObject;
 		earthEffect.transform.parent = gameObject.transform;

@@ -23,11 +23,11 @@ public class RiverWave : MonoBehaviour {
 
 		if (RiverY >= 38.9) 
 		{
-			RiverToY = 37f;
+			RiverToY = 36.5f;
 		}
-		else if (RiverY <= 36.5f)
+		else if (RiverY <= 37f)
 		{
-			RiverToY = 38.9f;
+			RiverToY = 38.96383f;
 		}
 
 		yPos = RiverY;

@@ -110,7 +110,7 @@ public class EnemyBehavior1 : MonoBehaviour {
             Animations();
             Mechanics();
             //mele
-            if (attacking && canAttack)
+            if (attacking)
             {
                 attackDirection.Normalize();
                 if (attackDirection.z > 0 && attackDirection.x > -0.75f && attackDirection.x < 0.75f)
@@ -161,6 +161,10 @@ public class EnemyBehavior1 : MonoBehaviour {
 
         movedirection = NM.velocity;
         movedirection.Normalize();
+        if (attacking) // the attack animates itself
+        {
+            return;
+        }
         if (movedirection.z < 0 && movedirection.x > -0.75f && movedirection.x < 0.75f)
         {
             Animate(walkAnimationSpeed, frontWalkAnim);

@@ -133,15 +133,6 @@ public class EnemyBehavor2 : MonoBehaviour
             {
                 inRange = false;
             }
-            if (!canAttack)
-            {
-                attackCooldownTimer += Time.deltaTime;
-                if (attackCooldownTimer >= attackSpeed)
-                {
-                    canAttack = true;
-                    attackCooldownTimer = 0;
-                }
-            }
             if (inRange && canAttack)
             {
                 attacking = true;
@@ -173,6 +164,10 @@ public class EnemyBehavor2 : MonoBehaviour
 
     void Animations()
     {
+        if (attacking) // the attack animates itself
+        {
+            return;
+        }
         if (attackDirection.z < 0 && attackDirection.x > -0.75f && attackDirection.x < 0.75f)
         {
             Animate(walkAnimationSpeed, frontWalkAnim);
