@@ -9,7 +9,7 @@ public class myGUI : MonoBehaviour
 
 	float moveX = 0.0f, moveY = 0.0f, moveToX = 0.0f, moveToY = 0.0f, baseX = 0.0f, baseY = 0.0f;
 	float moveToPlayerHudX = 0.0f, moveToPlayerHudY = 0.0f, basePlayerHudX = 0,basePlayerHudY = 0.0f, movePlayerHudX = 0.0f, movePlayerHudY = 0.0f;
-	float minimapCamSpeedY = -5f, minimapCamSpeedToY = -5f;
+	float minimapCamMoveY = -5f, minimapCamMoveToY = -5f;
 
 	bool playSwitch = false;
 
@@ -45,7 +45,7 @@ public class myGUI : MonoBehaviour
 	public float moveMapY = 750f;
 	public float moveMapToY = 750f;
 	float minimapSpeed = 25f;
-	float minimapSpeed2 = 5f;
+	float minimapCamSpeed = 5f;
 
 	bool inGame = false;
 
@@ -318,8 +318,8 @@ public class myGUI : MonoBehaviour
 
 
 		//Main Screen minimap Camera changer;
-		minimapCamera.GetComponent<Camera>().rect = new Rect(.04f, 0.06f + minimapCamSpeedY * CUR_HEIGHT, .175f, .3f);
-		minimapCamSpeedY = Mathf.SmoothDamp (minimapCamSpeedY, minimapCamSpeedToY, ref minimapSpeed2, .218f);
+		minimapCamera.GetComponent<Camera>().rect = new Rect(.04f, 0.06f + minimapCamMoveY * CUR_HEIGHT, .175f, .3f);
+		minimapCamMoveY = Mathf.SmoothDamp (minimapCamMoveY, minimapCamMoveToY, ref minimapCamSpeed, .218f);
 
 
 		//Custom Cursor Changer
@@ -398,7 +398,7 @@ public class myGUI : MonoBehaviour
 			pauseScreenMoveToY = 750;
 			moveMapToY = 30;
 			creditsMoveToY = 750f;
-			minimapCamSpeedToY = .0099f;
+			minimapCamMoveToY = .0099f;
 			pausedBlur.renderer.enabled = false;
 
 		}
@@ -423,7 +423,7 @@ public class myGUI : MonoBehaviour
 
 			moveMapToY = 750;
 			creditsMoveToY = 750f;
-			minimapCamSpeedToY = -5f;
+			minimapCamMoveToY = -5f;
 			pausedBlur.renderer.enabled = false;
 		}
 
@@ -449,7 +449,7 @@ public class myGUI : MonoBehaviour
 			moveMapToY = 750;
 			creditsMoveToY = 750f;
 
-			minimapCamSpeedToY = -5f;
+			minimapCamMoveToY = -5f;
 			if(inGame){
 				pausedBlur.renderer.enabled = true;
 			}
@@ -476,7 +476,7 @@ public class myGUI : MonoBehaviour
 			}
 			moveMapToY = 750;
 			creditsMoveY = 750f;
-			minimapCamSpeedToY = -5f;
+			minimapCamMoveToY = -5f;
 			if(inGame){
 				pausedBlur.renderer.enabled = true;
 			}
@@ -500,7 +500,7 @@ public class myGUI : MonoBehaviour
 			moveToPlayerHudY = -300;
 			pauseScreenMoveToY = 750;
 			moveMapToY = 750;
-			minimapCamSpeedToY = -5f;
+			minimapCamMoveToY = -5f;
 		}
 	}
 	
