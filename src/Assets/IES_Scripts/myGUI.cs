@@ -245,7 +245,7 @@ public class myGUI : MonoBehaviour
 		GUI.EndGroup();
 
 		//Minimap
-		GUI.Box(new Rect((Screen.width * (3.5f) / 100), (Screen.height * (60f) / 100 + (moveMapY * CUR_HEIGHT * 0.9f)), (CUR_WIDTH * (350)), (CUR_HEIGHT * (350))), aTexture[4]);
+		GUI.Box(new Rect(Screen.width * 3.5f / 100, Screen.height * 60f / 100 + moveMapY * CUR_HEIGHT * 0.9f, CUR_WIDTH * 350, CUR_HEIGHT * 350), aTexture[4]);
 
 		//Options Group
 		GUI.BeginGroup ( new Rect (Screen.width / 1.76f + optionsMoveX, Screen.height / 2.8f + optionsMoveY, CUR_WIDTH * 512, CUR_HEIGHT * 512));
@@ -314,7 +314,7 @@ public class myGUI : MonoBehaviour
 			angle = angle + Time.deltaTime * 2;
 		}
 
-		targetLight.transform.Rotate (new Vector3(1, 0,0) *(Time.deltaTime) *2);
+		targetLight.transform.Rotate (Vector3.right * Time.deltaTime * 2);
 
 
 		//Main Screen minimap Camera changer;
